@@ -1,0 +1,9 @@
+namespace CISCheck
+{
+    /// <summary>
+    /// Some dummy class to execute at Android
+    /// </summary>
+    public class PlatformClass1
+    {
+    }
+}
