@@ -45,6 +45,11 @@ public class CRPTResponse
     public CRPTCodeResolveData? codeResolveData { get; set; }
     [JsonPropertyName("catalogData")] 
     public List<CRPTCatalogDataItem>? catalogData { get; set; }
+    /// <summary>
+    /// Not part of goodData: when it is present the status is the top-level status.
+    /// </summary>
+    [JsonPropertyName("alcoholData")] 
+    public CRPTAlcoholData? alcoholData { get; set; }
     
     /// <summary>
     /// Computed on each access from category; it is not part of the JSON mapping.

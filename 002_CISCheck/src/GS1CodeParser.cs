@@ -19,9 +19,7 @@ namespace CISCheck
 
             // Anchored with ^ and $, so the whole code must fit. Value characters are limited to !
             // " % through ? A-Z _ a-z, which excludes space, # $ & @ and brackets.
-            var r = new Regex(@"^01(\d{14})21([\x21-\x22\x25-\x2F\x30-\x39
-            \x3A-\x3F\x41-\x5A\x5F\x61-\x7A]{0,13})91([\x21-\x22\x25-\x2F\x30-\x39\x3A-\x3F
-            \x41-\x5A\x5F\x61-\x7A]{0,4})92([\x21-\x22\x25-\x2F\x30-\x39\x3A-\x3F\x41-\x5A\x5F\x61-\x7A]{0,88})$");
+            var r = new Regex(@"^01(\d{14})21([\x21-\x22\x25-\x2F\x30-\x39\x3A-\x3F\x41-\x5A\x5F\x61-\x7A]{0,13})91([\x21-\x22\x25-\x2F\x30-\x39\x3A-\x3F\x41-\x5A\x5F\x61-\x7A]{0,4})92([\x21-\x22\x25-\x2F\x30-\x39\x3A-\x3F\x41-\x5A\x5F\x61-\x7A]{0,88})$");
 
             // Because of the anchors there is at most one match, so each foreach below runs once
             // or not at all.
@@ -87,8 +85,7 @@ namespace CISCheck
             //фиксированная длина: не более 31 знака, в формате: «01» (14 цифр) + «21» (до 13 знаков с обязательным использованием Fn1) + «93» (4 знака, по-умолчанию «0000») + «3103»
             //(6 цифр с весом короба) + (для транспортного уровня) + «8005» (6 цифр, фиксированный код даты в формате YYMMDD, используется для транспортного уровня);
 
-            r = new Regex(@"^01(\d{14})21([\x21-\x22\x25-\x2F\x30-\x39\x3A-\x3F\x41-\x5A\x5F\
-            x61-\x7A]{0,13})93([\x21-\x22\x25-\x2F\x30-\x39\x3A-\x3F\x41-\x5A\x5F\x61-\x7A]{0,4})3103(\d{6})$");
+            r = new Regex(@"^01(\d{14})21([\x21-\x22\x25-\x2F\x30-\x39\x3A-\x3F\x41-\x5A\x5F\x61-\x7A]{0,13})93([\x21-\x22\x25-\x2F\x30-\x39\x3A-\x3F\x41-\x5A\x5F\x61-\x7A]{0,4})3103(\d{6})$");
 
             // Weight layout: 01, 21, 93 with up to 4 chars, then 3103 with exactly 6 digits.
             matches = r.Matches(s);
@@ -137,8 +134,7 @@ namespace CISCheck
 
             // Date layout: 8005 with exactly 6 digits comes before 93, so 93 is the last field and
             // 8005 gets the separator.
-            r = new Regex(@"^01(\d{14})21([\x21-\x22\x25-\x2F\x30-\x39\x3A-\x3F\x41-\x5A\x5F\
-            x61-\x7A]{0,13})8005(\d{6})93([\x21-\x22\x25-\x2F\x30-\x39\x3A-\x3F\x41-\x5A\x5F\x61-\x7A]{0,4})$");
+            r = new Regex(@"^01(\d{14})21([\x21-\x22\x25-\x2F\x30-\x39\x3A-\x3F\x41-\x5A\x5F\x61-\x7A]{0,13})8005(\d{6})93([\x21-\x22\x25-\x2F\x30-\x39\x3A-\x3F\x41-\x5A\x5F\x61-\x7A]{0,4})$");
 
             matches = r.Matches(s);
 
