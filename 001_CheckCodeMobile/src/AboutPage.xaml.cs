@@ -36,7 +36,7 @@ public partial class AboutPage : ContentPage
   private static async void OnTapped(object sender, EventArgs e)
   {
     Label? label = sender as Label;
-    Launcher launcher = Launcher.Default;
+    ILauncher launcher = Launcher.Default;
     // The label's own text is the address opened, so editing SiteLabel's text changes the link
     // target.
     await launcher.OpenAsync(label.Text);

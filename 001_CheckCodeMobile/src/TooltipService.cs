@@ -33,6 +33,7 @@ namespace CheckCodeMobile
             {
                         if (_tooltip == null || _container == null) return;
 
+                        await Clipboard.Default.SetTextAsync((target as Label)?.Text);
                         var position = await GetElementScreenPosition(target);
 
                         _tooltip.SetText(tooltipText);
