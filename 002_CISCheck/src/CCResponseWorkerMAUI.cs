@@ -16,7 +16,7 @@ public static class CCResponseWorkerMAUI
     /// The environment variable CRPT_CHECK_URL, where it is set, else the service's public
     /// mobile check address.
     /// </summary>
-    public static string CheckUrl =>
+    private static string CheckUrl =>
         Environment.GetEnvironmentVariable("CRPT_CHECK_URL") ?? "https://mobile.api.crpt.ru/mobile/check";
 
     /// <summary>
