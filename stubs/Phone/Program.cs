@@ -10,12 +10,13 @@ Console.WriteLine(phone.Screen());
 string? line;
 while ((line = Console.ReadLine()) != null)
 {
-    if (line.Trim().Length == 0)
+    string action = line.Trim();
+    if (action.Length == 0)
     {
         continue;
     }
-    Console.WriteLine("> " + line.Trim());
-    phone.Act(line.Trim());
+    Console.WriteLine("> " + action);
+    phone.Act(action);
     // Lets what the action started (a tooltip fading in) settle before the screen is shown.
     Thread.Sleep(400);
     Console.WriteLine(phone.Screen());
