@@ -39,8 +39,10 @@ public class AppTests
     public void Detection_OpensResultsFilledFromTheService()
     {
         phone.Act("Сканировать код");
+        var scanner = (ScannerPage)Navigation.CurrentPage;
         phone.Act("scan " + CISCheckTests.TobaccoCode);
 
+        Assert.False(scanner.FindByName<BarcodeScanning.CameraView>("Barcode").CameraEnabled);
         ResultsPage results = Assert.IsType<ResultsPage>(Navigation.CurrentPage);
         Assert.Equal("Сигареты «Северные» синие, 20 шт.", Text(results, "ProdName"));
         Assert.Equal("Табачная продукция", Text(results, "TGName"));

@@ -95,6 +95,7 @@ namespace CheckCodeMobile
         private void ContentPage_Disappearing(object? sender, EventArgs e)
         {
             base.OnDisappearing();
+            this.Barcode.CameraEnabled = false;
         }
 
         private class BarcodeDrawable(): IDrawable

@@ -14,6 +14,7 @@ namespace CheckCodeMobile
     {
         private static TooltipView? _tooltip;
         private static AbsoluteLayout? _container;
+        private static int _shown;
 
         public static void Init(AbsoluteLayout containerLayout)
         {
@@ -38,11 +39,12 @@ namespace CheckCodeMobile
 
                         _tooltip.SetText(tooltipText);
 
+                        var shown = ++_shown;
                         await _tooltip.ShowAsync(position);
                         // The tooltip stays visible for two seconds. Overlapping double-taps reuse
-                        // the same view, and each one runs its own hide.
+                        // the same view, and only the latest one hides it.
                         await Task.Delay(2000);
-                        await _tooltip.HideAsync();
+                        if (shown == _shown) await _tooltip.HideAsync();
             };
 
             target.GestureRecognizers.Add(doubleTap);
