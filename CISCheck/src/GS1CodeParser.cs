@@ -48,28 +48,28 @@ namespace CISCheck
                         {
                             case 1:
                                 result.AIList.Add(new AIData { AI = "01", Name = "GTIN", Text = match.Groups[i].Value });
-                                result.rawCode += "01" + match.Groups[i].Value.ToString();
-                                result.AcModeCode += "01" + match.Groups[i].Value.ToString();
+                                result.rawCode += "01" + match.Groups[i].Value;
+                                result.AcModeCode += "01" + match.Groups[i].Value;
                                 break;
                             case 2:
                                 result.AIList.Add(new AIData { AI = "21", Name = "Серийный номер", Text = match.Groups[i].Value });
                                 // rawCode gets a real group separator (ASCII 29) after each
                                 // variable-length field so the next identifier can be found. The
                                 // last field never gets one.
-                                result.rawCode += "21" + match.Groups[i].Value.ToString() + Convert.ToChar(29);
-                                result.AcModeCode += "21" + match.Groups[i].Value.ToString() + "\\u001d";
+                                result.rawCode += "21" + match.Groups[i].Value + Convert.ToChar(29);
+                                result.AcModeCode += "21" + match.Groups[i].Value + "\\u001d";
                                 break;
                             case 3:
                                 result.AIList.Add(new AIData { AI = "91", Name = "Ключ проверки", Text = match.Groups[i].Value });
-                                result.rawCode += "91" + match.Groups[i].Value.ToString() + Convert.ToChar(29);
-                                result.AcModeCode += "91" + match.Groups[i].Value.ToString() + "\\u001d";
+                                result.rawCode += "91" + match.Groups[i].Value + Convert.ToChar(29);
+                                result.AcModeCode += "91" + match.Groups[i].Value + "\\u001d";
                                 break;
                             case 4:
                                 result.AIList.Add(new AIData { AI = "92", Name = "Код проверки", Text = match.Groups[i].Value });
                                 // The final field ends the code, so no separator follows it in
                                 // either form.
-                                result.rawCode += "92" + match.Groups[i].Value.ToString();
-                                result.AcModeCode += "92" + match.Groups[i].Value.ToString();
+                                result.rawCode += "92" + match.Groups[i].Value;
+                                result.AcModeCode += "92" + match.Groups[i].Value;
                                 break;
                         }
                     }
@@ -103,25 +103,25 @@ namespace CISCheck
                         {
                             case 1:
                                 result.AIList.Add(new AIData { AI = "01", Name = "GTIN", Text = match.Groups[i].Value });
-                                result.rawCode += "01" + match.Groups[i].Value.ToString();
-                                result.AcModeCode += "01" + match.Groups[i].Value.ToString();
+                                result.rawCode += "01" + match.Groups[i].Value;
+                                result.AcModeCode += "01" + match.Groups[i].Value;
                                 break;
                             case 2:
                                 result.AIList.Add(new AIData { AI = "21", Name = "Серийный номер", Text = match.Groups[i].Value });
-                                result.rawCode += "21" + match.Groups[i].Value.ToString() + Convert.ToChar(29);
-                                result.AcModeCode += "21" + match.Groups[i].Value.ToString() + "\\u001d";
+                                result.rawCode += "21" + match.Groups[i].Value + Convert.ToChar(29);
+                                result.AcModeCode += "21" + match.Groups[i].Value + "\\u001d";
                                 break;
                             case 3:
                                 result.AIList.Add(new AIData { AI = "93", Name = "Ключ проверки", Text = match.Groups[i].Value });
-                                result.rawCode += "93" + match.Groups[i].Value.ToString() + Convert.ToChar(29);
-                                result.AcModeCode += "93" + match.Groups[i].Value.ToString() + "\\u001d";
+                                result.rawCode += "93" + match.Groups[i].Value + Convert.ToChar(29);
+                                result.AcModeCode += "93" + match.Groups[i].Value + "\\u001d";
                                 break;
                             case 4:
                                 // The six weight digits are stored as text, with no scaling
                                 // applied.
                                 result.AIList.Add(new AIData { AI = "3103", Name = "Вес", Text = match.Groups[i].Value });
-                                result.rawCode += "3103" + match.Groups[i].Value.ToString();
-                                result.AcModeCode += "3103" + match.Groups[i].Value.ToString();
+                                result.rawCode += "3103" + match.Groups[i].Value;
+                                result.AcModeCode += "3103" + match.Groups[i].Value;
                                 break;
                         }
                     }
@@ -151,26 +151,26 @@ namespace CISCheck
                         {
                             case 1:
                                 result.AIList.Add(new AIData { AI = "01", Name = "GTIN", Text = match.Groups[i].Value });
-                                result.rawCode += "01" + match.Groups[i].Value.ToString();
-                                result.AcModeCode += "01" + match.Groups[i].Value.ToString();
+                                result.rawCode += "01" + match.Groups[i].Value;
+                                result.AcModeCode += "01" + match.Groups[i].Value;
                                 break;
                             case 2:
                                 result.AIList.Add(new AIData { AI = "21", Name = "Серийный номер", Text = match.Groups[i].Value });
-                                result.rawCode += "21" + match.Groups[i].Value.ToString() + Convert.ToChar(29);
-                                result.AcModeCode += "21" + match.Groups[i].Value.ToString() + "\\u001d";
+                                result.rawCode += "21" + match.Groups[i].Value + Convert.ToChar(29);
+                                result.AcModeCode += "21" + match.Groups[i].Value + "\\u001d";
                                 break;
                             case 3:
                                 result.AIList.Add(new AIData { AI = "8005", Name = "Максимальная розничная цена", Text = match.Groups[i].Value });
                                 // Unlike the other fixed-length 8005 and 3103 fields, this one is
                                 // followed by a separator because another identifier comes after
                                 // it.
-                                result.rawCode += "8005" + match.Groups[i].Value.ToString() + Convert.ToChar(29);
-                                result.AcModeCode += "8005" + match.Groups[i].Value.ToString() + "\\u001d";
+                                result.rawCode += "8005" + match.Groups[i].Value + Convert.ToChar(29);
+                                result.AcModeCode += "8005" + match.Groups[i].Value + "\\u001d";
                                 break;
                             case 4:
                                 result.AIList.Add(new AIData { AI = "93", Name = "Ключ проверки", Text = match.Groups[i].Value });
-                                result.rawCode += "93" + match.Groups[i].Value.ToString();
-                                result.AcModeCode += "93" + match.Groups[i].Value.ToString();
+                                result.rawCode += "93" + match.Groups[i].Value;
+                                result.AcModeCode += "93" + match.Groups[i].Value;
                                 break;
                         }
                     }
@@ -201,21 +201,21 @@ namespace CISCheck
                         {
                             case 1:
                                 result.AIList.Add(new AIData { AI = "01", Name = "GTIN", Text = match.Groups[i].Value });
-                                result.rawCode += "01" + match.Groups[i].Value.ToString();
-                                result.AcModeCode += "01" + match.Groups[i].Value.ToString();
+                                result.rawCode += "01" + match.Groups[i].Value;
+                                result.AcModeCode += "01" + match.Groups[i].Value;
                                 break;
                             case 2:
                                 result.AIList.Add(new AIData { AI = "21", Name = "Серийный номер", Text = match.Groups[i].Value });
-                                result.rawCode += "21" + match.Groups[i].Value.ToString() + Convert.ToChar(29);
-                                result.AcModeCode += "21" + match.Groups[i].Value.ToString() + "\\u001d";
+                                result.rawCode += "21" + match.Groups[i].Value + Convert.ToChar(29);
+                                result.AcModeCode += "21" + match.Groups[i].Value + "\\u001d";
                                 break;
                             case 3:
                                 result.AIList.Add(new AIData { AI = "93", Name = "Ключ проверки", Text = match.Groups[i].Value });
                                 // 93 is the last field here, so it has no separator. Example: 01 +
                                 // 14 digits, 21 + 13 chars, 93 + 4 chars gives 38 raw characters
                                 // and 43 in AcModeCode.
-                                result.rawCode += "93" + match.Groups[i].Value.ToString();
-                                result.AcModeCode += "93" + match.Groups[i].Value.ToString();
+                                result.rawCode += "93" + match.Groups[i].Value;
+                                result.AcModeCode += "93" + match.Groups[i].Value;
                                 break;
                         }
                     }
@@ -246,15 +246,15 @@ namespace CISCheck
                         {
                             case 1:
                                 result.AIList.Add(new AIData { AI = "01", Name = "GTIN", Text = match.Groups[i].Value });
-                                result.rawCode += "01" + match.Groups[i].Value.ToString();
-                                result.AcModeCode += "01" + match.Groups[i].Value.ToString();
+                                result.rawCode += "01" + match.Groups[i].Value;
+                                result.AcModeCode += "01" + match.Groups[i].Value;
                                 break;
                             case 2:
                                 result.AIList.Add(new AIData { AI = "21", Name = "Серийный номер", Text = match.Groups[i].Value });
                                 // The serial is the last field, so neither form gets a separator
                                 // after it.
-                                result.rawCode += "21" + match.Groups[i].Value.ToString();
-                                result.AcModeCode += "21" + match.Groups[i].Value.ToString();
+                                result.rawCode += "21" + match.Groups[i].Value;
+                                result.AcModeCode += "21" + match.Groups[i].Value;
                                 break;
                         }
                     }
