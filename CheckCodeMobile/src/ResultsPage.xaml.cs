@@ -13,12 +13,7 @@ public partial class ResultsPage : ContentPage
     private string code;
     private bool IsDarkTheme()
     {
-        bool res = false;
-        if (Application.Current.PlatformAppTheme == AppTheme.Dark)
-        {
-            res = true;
-        }
-        return res;
+        return Application.Current.PlatformAppTheme == AppTheme.Dark;
     }
 
     /// <summary>
@@ -61,8 +56,7 @@ public partial class ResultsPage : ContentPage
         // unless the found branch had already shown them.
         try
         {
-            CRPTResponse cr = new CRPTResponse();
-            cr = CCResponseWorkerMAUI.GetCodeInfo(code);
+            CRPTResponse cr = CCResponseWorkerMAUI.GetCodeInfo(code);
             // GenOutput runs before the codeFounded check, so it is given the response even when
             // the code was not found or the response is null.
             CCResponseWorkerMAUI.GenOutput(cr, MainLayout, code);

@@ -15,9 +15,7 @@ namespace CheckCodeMobile
         private readonly List<string> qualitys = new();
         private bool IsDarkTheme()
         {
-            var result = false;
-            if (Application.Current.PlatformAppTheme == AppTheme.Dark) { result = true; }
-            return result;
+            return Application.Current.PlatformAppTheme == AppTheme.Dark;
         }
 
         public ScannerPage()
