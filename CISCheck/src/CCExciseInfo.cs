@@ -19,14 +19,14 @@ namespace CISCheck {
         public static string GetExciseInfo(string code) {
 
             // Starts empty so the catch path and the return share one result.
-            string GtinName = "";
+            string ExciseName = "";
 
             // Keys are three-digit excise codes grouped by their first digit: 1xx ethyl spirit,
             // 2xx alcoholic products and wine materials, 3xx beer, 4xx tobacco and nicotine
             // products, 5xx cars and motorcycles, 6xx fuels and motor oils. Keys must stay unique,
             // because a duplicate in this initializer throws ArgumentException when the dictionary
             // is built.
-            Dictionary<int, string> GtinCodes = new Dictionary<int, string>()
+            Dictionary<int, string> ExciseCodes = new Dictionary<int, string>()
             {
             {111 , "Этиловый спирт из пищевого сырья, денатурированный" },
             {121 , "Этиловый спирт из непищевого сырья, денатурированный" },
@@ -95,17 +95,17 @@ namespace CISCheck {
                     // leading sign and leading zeros are accepted, so " 224", "+224" and "0224"
                     // all find key 224. A null code converts to 0, which has no entry, and so
                     // falls through to the empty result.
-                    GtinName = GtinCodes[Convert.ToInt32(code)];
+                    ExciseName = ExciseCodes[Convert.ToInt32(code)];
                 }
                 catch (Exception ex) {
                     // Any failure ends here: text that is not a number (FormatException), a value
                     // outside the Int32 range (OverflowException), or a number with no entry
                     // (KeyNotFoundException). Callers therefore get "" rather than an exception,
                     // and cannot tell these cases apart.
-                    GtinName = "";
+                    ExciseName = "";
             }
             // Never null: it holds either a table entry or "".
-            return GtinName;
+            return ExciseName;
         }
     }
 }
